@@ -1,4 +1,5 @@
 using DarkNet20.System.Diagnostics;
+using Mono.Unix;
 using Mono.Unix.Native;
 using System;
 using System.Diagnostics;
@@ -26,24 +27,30 @@ namespace DarkNet20.System.IO
             {
                 try
                 {
-                    // ALLPERMS grants read, write and execute to everyone, plus the special mode
-                    // bits.
-                    Syscall.chmod(fileInfo.FullName, FilePermissions.ALLPERMS);
+                    // ACCESSPERMS grants read, write and execute to everyone, without the special
+                    // mode bits; a failed call throws so that the chmod command is tried.
+                    UnixMarshal.ThrowExceptionForLastErrorIf(Syscall.chmod(fileInfo.FullName, FilePermissions.ACCESSPERMS));
                 }
                 catch
                 {
-                    // If the native call throws, for example because Mono.Posix cannot load, the
-                    // chmod command is run instead.
+                    // If the native call fails or throws, for example because Mono.Posix cannot
+                    // load, the chmod command is run instead.
                     try
                     {
-                        var process = new global::System.Diagnostics.Process();
-                        process.StartInfo.FileName = "chmod";
-                        // 777 matches the native call's rwx bits for all users; quotes around the
-                        // path are escaped the same way as in Process.StartApplication.
-                        process.StartInfo.Arguments = @"777 '" + fileInfo.FullName.Replace("'", "'\\''") + "'";
-                        process.EnableRaisingEvents = false;
-                        process.Start();
-                        process.WaitForExit();
+                        using (var process = new global::System.Diagnostics.Process())
+                        {
+                            process.StartInfo.FileName = "chmod";
+                            // 777 matches the native call's rwx bits for all users; quotes around the
+                            // path are escaped the same way as in Process.StartApplication.
+                            process.StartInfo.Arguments = @"777 '" + fileInfo.FullName.Replace("'", "'\\''") + "'";
+                            process.EnableRaisingEvents = false;
+                            process.Start();
+                            process.WaitForExit();
+                            if (process.ExitCode != 0)
+                            {
+                                throw new IOException(string.Concat("chmod exited with code ", process.ExitCode));
+                            }
+                        }
                     }
                     catch (Exception exception)
                     {

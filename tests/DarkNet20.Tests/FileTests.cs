@@ -1,4 +1,5 @@
 using System.IO;
+using DarkNet20.System.IO;
 using Mono.Unix.Native;
 using Xunit;
 
@@ -17,7 +18,18 @@ namespace DarkNet20.Tests
             Assert.False(new FileInfo(path).IsReadOnly);
             Stat stat;
             Syscall.stat(path, out stat);
-            Assert.Equal(FilePermissions.ALLPERMS, stat.st_mode & FilePermissions.ALLPERMS);
+            // rwx for everyone, without setuid, setgid or sticky
+            Assert.Equal(FilePermissions.ACCESSPERMS, stat.st_mode & FilePermissions.ALLPERMS);
+        }
+
+        [Fact]
+        public void SetAllPermissionsReportsAFailedChmod()
+        {
+            // a link to a missing file: chmod fails, natively and as a command
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Syscall.symlink(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), path);
+
+            Assert.Throws<AllPermissionsSetFailedException>(() => DarkNet20.System.IO.File.SetAllPermissions(path));
         }
     }
 }
