@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using System.Linq;
 namespace DarkNet20.System
 {

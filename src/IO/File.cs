@@ -1,8 +1,6 @@
-using DarkNet20.System.Diagnostics;
 using Mono.Unix;
 using Mono.Unix.Native;
 using System;
-using System.Diagnostics;
 using System.IO;
 
 namespace DarkNet20.System.IO
