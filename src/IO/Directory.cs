@@ -6,7 +6,7 @@ namespace DarkNet20.System.IO
     {
         public static void Copy(string sourcePath, string destinationPath, Action<string, float> onProgress = null)
         {
-            if ((String.IsNullOrWhiteSpace(sourcePath) || String.IsNullOrWhiteSpace(destinationPath)))
+            if (String.IsNullOrWhiteSpace(sourcePath) || String.IsNullOrWhiteSpace(destinationPath))
             {
                 return;
             }
@@ -33,7 +33,7 @@ namespace DarkNet20.System.IO
 
         public static void Copy(string sourcePath, string destinationPath, int totalFilesAmount, ref int currentFile, Action<string, float> onProgress = null)
         {
-            if ((String.IsNullOrWhiteSpace(sourcePath) || String.IsNullOrWhiteSpace(destinationPath)))
+            if (String.IsNullOrWhiteSpace(sourcePath) || String.IsNullOrWhiteSpace(destinationPath))
             {
                 return;
             }
@@ -53,7 +53,7 @@ namespace DarkNet20.System.IO
                     // The fraction is reported before the file is copied, so it counts files
                     // already done; with 4 files the reports are 0, 0.25, 0.5 and 0.75, and the
                     // outer overload sends 1.
-                    onProgress(fileInfo.FullName, (float)currentFile / (float)totalFilesAmount);
+                    onProgress(fileInfo.FullName, (float)currentFile / totalFilesAmount);
                 }
                 
                 currentFile++;
